@@ -111,14 +111,14 @@ namespace Vector.CANoe.LabVIEWConfigurator.Forms
         }
 
         /// <summary>
-        /// Starts the load and at once puts the form in wait mode, so OK, Apply, Refresh and
-        /// closing stay blocked until the background call posts its result back.
+        /// Puts the form in wait mode before it starts the load, so OK, Apply, Refresh and closing
+        /// stay blocked until the background call posts its result back.
         /// </summary>
         private void UpdateLabVIEWVariables()
         {
+            SetFormWaiting(true);
             Action action = UpdateLabVIEWVariablesAsync;
             action.BeginInvoke(null, null);
-            SetFormWaiting(true);
         }
 
         /// <summary>
