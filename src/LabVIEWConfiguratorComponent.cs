@@ -17,9 +17,10 @@ namespace Vector.CANoe.LabVIEWConfigurator
         public void ShowWindow(IntPtr hParent, ILabVIEWService service)
         {
             mParentWindow = NativeWindow.FromHandle(hParent);
+            mDialog?.Dispose();
             mDialog = new LabVIEWDialog(service, sApp);
-            // Modal; returns only after the dialog closes, and the dialog is disposed when the
-            // component is.
+            // Modal; returns only after the dialog closes. The dialog is disposed when the next one
+            // opens or when the component is.
             mDialog.ShowDialog(mParentWindow);
         }
 

@@ -31,8 +31,9 @@ namespace LabVIEWConfigurator.Tests
     }
 
     /// <summary>
-    /// The host's part: its service, whose fetch waits for Gate, and its application. The gate stays
-    /// shut until a test lets the fetch answer, so it never answers before the dialog is shown.
+    /// The host's part: its service, whose fetch waits for Gate and throws for an address with no
+    /// program, and its application. The gate stays shut until a test lets the fetch answer, so it
+    /// never answers before the dialog is shown.
     /// </summary>
     internal class TestHost : ILabVIEWService, IApplication, IConfiguration
     {
@@ -61,7 +62,11 @@ namespace LabVIEWConfigurator.Tests
         {
             Gate.Wait();
             Log.Add("fetch " + ip);
-            return Programs.TryGetValue(ip, out TestVariable[] vars) ? vars : new TestVariable[0];
+            if (!Programs.TryGetValue(ip, out TestVariable[] vars))
+            {
+                throw new InvalidOperationException("No LabVIEW program at " + ip);
+            }
+            return vars;
         }
 
         public void SetConfiguredVariables(IEnumerable<ILabVIEWVariable> variables)
@@ -83,12 +88,12 @@ namespace LabVIEWConfigurator.Tests
         /// Opens the dialog as the host does, through the component and its own window's handle,
         /// runs the steps once the dialog is shown, then closes it if the steps left it open.
         /// </summary>
-        public void Run(Action<LabVIEWDialog> steps)
+        public void Run(Action<LabVIEWDialog> steps, bool withApplication = true)
         {
             ExceptionDispatchInfo failure = null;
             Gate.Reset();
             using (Window = new Form())
-            using (var component = new LabVIEWConfiguratorComponent(this))
+            using (var component = new LabVIEWConfiguratorComponent(withApplication ? this : null))
             using (var timer = new System.Windows.Forms.Timer { Interval = 20 })
             {
                 Window.Show();

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -56,7 +57,7 @@ namespace LabVIEWConfigurator.Tests
             mHost.Run(dialog =>
             {
                 mHost.Answer(dialog);
-                string box = null;
+                var boxes = new List<string>();
                 using (var closer = new Timer { Interval = 20 })
                 {
                     closer.Tick += (sender, e) =>
@@ -65,7 +66,7 @@ namespace LabVIEWConfigurator.Tests
                         if (found != null)
                         {
                             // Mono's message box keeps its text in this field.
-                            box = found.Text + "|" + found.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(found);
+                            boxes.Add((found.Text + "|" + found.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(found)).Replace("\r", ""));
                             found.Close();
                         }
                     };
@@ -73,11 +74,20 @@ namespace LabVIEWConfigurator.Tests
                     mHost.LastError = "no answer";
                     Get<TextBox>(dialog, "mIpAddress").Text = "127.0.0.2";
                     Get<Button>(dialog, "mBtnRefresh").PerformClick();
-                    WaitFor(() => box != null);
+                    WaitFor(() => boxes.Count == 1);
+                    Assert.Equal("fetch 127.0.0.2", mHost.Log.Last());
+                    Assert.Equal(new[] { "Counter" }, Column(dialog, 0));
+
+                    // A fetch that throws ends wait mode, shows its message and keeps the list.
+                    mHost.LastError = null;
+                    Get<TextBox>(dialog, "mIpAddress").Text = "127.0.0.9";
+                    Get<Button>(dialog, "mBtnRefresh").PerformClick();
+                    WaitFor(() => boxes.Count == 2);
                 }
 
-                Assert.Equal("LabVIEW Configuration|The variables of the LabVIEW program could not be read:\nno answer", box.Replace("\r", ""));
-                Assert.Equal("fetch 127.0.0.2", mHost.Log.Last());
+                Assert.Equal("LabVIEW Configuration|The variables of the LabVIEW program could not be read:\nno answer", boxes[0]);
+                Assert.Equal("LabVIEW Configuration|The variables of the LabVIEW program could not be read:\nNo LabVIEW program at 127.0.0.9", boxes[1]);
+                Assert.True(Get<Button>(dialog, "mBtnOk").Enabled);
                 Assert.Equal(new[] { "Counter" }, Column(dialog, 0));
             });
         }
@@ -194,6 +204,15 @@ namespace LabVIEWConfigurator.Tests
                 Get<Button>(dialog, "mBtnHelp").PerformClick();
             });
             Assert.Equal(new[] { "help 244", "help 244" }, mHost.Log.Where(l => l.StartsWith("help")));
+
+            // A host that hands in no application gets no help, and the dialog stays open.
+            mHost.Run(dialog =>
+            {
+                PressKey(Get<TextBox>(dialog, "mIpAddress"), Keys.F1);
+                Get<Button>(dialog, "mBtnHelp").PerformClick();
+                Assert.True(dialog.Visible);
+            }, false);
+            Assert.Equal(2, mHost.Log.Count(l => l.StartsWith("help")));
         }
 
         [Fact]

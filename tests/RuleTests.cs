@@ -7,7 +7,7 @@ namespace LabVIEWConfigurator.Tests
     {
         [Theory]
         [InlineData("NS::Var", "NS", "Var")]
-        [InlineData("Var", "Var", "Var")]
+        [InlineData("Var", "", "Var")]
         public void AFullNameSplitsIntoNamespaceAndName(string fullName, string nameSpace, string name)
         {
             var variable = new Variable("LabVIEW", fullName, 0, false);

@@ -117,32 +117,42 @@ namespace Vector.CANoe.LabVIEWConfigurator.Forms
         private void UpdateLabVIEWVariables()
         {
             SetFormWaiting(true);
-            Action action = UpdateLabVIEWVariablesAsync;
-            action.BeginInvoke(null, null);
+            Action<string> action = UpdateLabVIEWVariablesAsync;
+            action.BeginInvoke(mIpAddress.Text, null, null);
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread via BeginInvoke; it reads mIpAddress.Text off the UI
-        /// thread, and every control update must go through UIThread.
+        /// Runs on a thread-pool thread via BeginInvoke with the address read on the UI thread;
+        /// every control update must go through UIThread.
         /// </summary>
-        private void UpdateLabVIEWVariablesAsync()
+        private void UpdateLabVIEWVariablesAsync(string ipAddress)
         {
-            var vars = mLabVIEWService.GetVariablesAtIP(mIpAddress.Text);
-            var curVars = vars.Select(
-                v => new Variable(v.LabVIEWName, v.SysvarName, v.Datatype, v.IsUsed))
-                .ToList();
+            List<Variable> curVars = null;
+            string error = null;
+            try
+            {
+                var vars = mLabVIEWService.GetVariablesAtIP(ipAddress);
+                curVars = vars.Select(
+                    v => new Variable(v.LabVIEWName, v.SysvarName, v.Datatype, v.IsUsed))
+                    .ToList();
+            }
+            catch (Exception ex)
+            {
+                error = ex.Message;
+            }
 
             // Everything below touches controls and so is marshalled to the UI thread; wait mode
-            // ends only here, after the list has been replaced.
+            // ends only here, after the list has been replaced, or kept when the load failed.
             this.UIThread(() =>
             {
-                mVariablesList.Variables = curVars;
+                if (curVars != null)
+                    mVariablesList.Variables = curVars;
 
                 SetFormWaiting(false);
 
-                // LastError is read after the load; a non-empty value is shown, but the returned
-                // variables are still put into the list.
-                var s = mLabVIEWService.LastError;
+                // LastError is read after the load; a non-empty value, or the failed load's
+                // message, is shown, but the returned variables are still put into the list.
+                var s = error ?? mLabVIEWService.LastError;
                 if (!String.IsNullOrEmpty(s))
                 {
                     MessageBox.Show(
@@ -169,19 +179,19 @@ namespace Vector.CANoe.LabVIEWConfigurator.Forms
         #endregion
 
         /// <summary>
-        /// mApp is not null-checked here, unlike in CommitChanges.
+        /// mApp may be null, as in CommitChanges; then no help is shown.
         /// </summary>
         private void OnKeyDown(object sender, KeyEventArgs e)
         {
             // context-id onto the Dialog should be found in the (HTML-)helpfile supplied with the tool.
             if (e.KeyCode == Keys.F1)
-                mApp.ShowHelp(HelpID);
+                mApp?.ShowHelp(HelpID);
         }
 
         private void OnBtnHelpClick(object sender, EventArgs e)
         {
             // context-id onto the Dialog should be found in the (HTML-)helpfile supplied with the tool.
-            mApp.ShowHelp(HelpID);
+            mApp?.ShowHelp(HelpID);
         }
 
         private void OnBtnApplyClick(object sender, EventArgs e)

@@ -37,11 +37,11 @@ namespace Vector.CANoe.LabVIEWConfigurator.Sources
             int index = name.LastIndexOf(':');
             if (index < 0)
             {
-                return name;
+                return string.Empty;
             }
 
             // Cuts one character before that colon to drop the whole "::", e.g. "NS::Var" gives
-            // "NS". A name without a colon is returned whole as the namespace.
+            // "NS". A name without a colon has no namespace.
             return name.Substring(0, index - 1);
         }
 
