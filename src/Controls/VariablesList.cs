@@ -95,9 +95,7 @@ namespace Vector.CANoe.LabVIEWConfigurator.Controls
                 return;
             }
 
-            // Index 2 is colSVName in the column order set up by InitializeComponent; reordering
-            // the columns there silently moves this check to another column.
-            if (view.FocusedColumn == view.Columns[2])
+            if (view.FocusedColumn == colSVName)
             {
                 if (!Utils.CheckIsValidSysvarName(e.Value.ToString()))
                 {
