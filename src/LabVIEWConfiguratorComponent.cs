@@ -38,7 +38,7 @@ namespace Vector.CANoe.LabVIEWConfigurator
         #region rest of Dispose methods
         protected virtual void Dispose(bool disposing)
         {
-            if (disposing == true)
+            if (disposing)
             {
                 if (mDialog != null)
                 {

@@ -1,5 +1,3 @@
-using Vector.CANoe.LabVIEWConfigurator.Sources;
-
 namespace Vector.CANoe.LabVIEWConfigurator.Sources
 {
     public class Variable : ILabVIEWVariable
