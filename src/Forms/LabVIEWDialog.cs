@@ -131,8 +131,7 @@ namespace Vector.CANoe.LabVIEWConfigurator.Forms
             string error = null;
             try
             {
-                var vars = mLabVIEWService.GetVariablesAtIP(ipAddress);
-                curVars = vars.Select(
+                curVars = mLabVIEWService.GetVariablesAtIP(ipAddress).Select(
                     v => new Variable(v.LabVIEWName, v.SysvarName, v.Datatype, v.IsUsed))
                     .ToList();
             }
@@ -152,11 +151,11 @@ namespace Vector.CANoe.LabVIEWConfigurator.Forms
 
                 // LastError is read after the load; a non-empty value, or the failed load's
                 // message, is shown, but the returned variables are still put into the list.
-                var s = error ?? mLabVIEWService.LastError;
-                if (!String.IsNullOrEmpty(s))
+                var message = error ?? mLabVIEWService.LastError;
+                if (!String.IsNullOrEmpty(message))
                 {
                     MessageBox.Show(
-                        string.Format(GeneralStrings.DriverError, s),
+                        string.Format(GeneralStrings.DriverError, message),
                         GeneralStrings.MsgBoxTitle,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
